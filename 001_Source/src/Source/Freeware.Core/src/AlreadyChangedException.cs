@@ -1,0 +1,17 @@
+using System;
+
+namespace Freeware.Core
+{
+    public class AlreadyChangedException : Exception
+    {
+        public AlreadyChangedException()
+            : base("")
+        {
+        }
+
+        public AlreadyChangedException(string Error)
+            : base(Error)
+        {
+        }
+    }
+}

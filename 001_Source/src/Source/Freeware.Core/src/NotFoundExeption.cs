@@ -1,0 +1,12 @@
+using System;
+
+namespace Freeware.Core
+{
+    public class NotFoundExeption : Exception
+    {
+        public NotFoundExeption()
+            : base()
+        {
+        }
+    }
+}
