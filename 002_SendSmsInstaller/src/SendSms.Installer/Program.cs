@@ -11,14 +11,14 @@ namespace SendSms.Installer
         static void Main(string[] args)
         {
 
-            string appTemp = Path.GetTempPath() + "\\SendSms" + Application.ProductVersion;
+            string appTemp = Path.Combine(Path.GetTempPath(), "SendSms" + Application.ProductVersion);
 
-            string AxMmCtlFile = appTemp + "\\AxMmCtl.dll";
-            string Interop_AxMmCtlLibFile = appTemp + "\\Interop.AxMmCtlLib.dll";
-            string Native_Freeware_CoreFile = appTemp + "\\Native.Freeware.Core.manifest";
-            string SendSmsFile = appTemp + "\\SendSms.exe";
-            string Freeware_CoreFile = appTemp + "\\Freeware.Core.dll";
-            string SendSms_exe = appTemp + "\\SendSms.exe.manifest";
+            string AxMmCtlFile = Path.Combine(appTemp, "AxMmCtl.dll");
+            string Interop_AxMmCtlLibFile = Path.Combine(appTemp, "Interop.AxMmCtlLib.dll");
+            string Native_Freeware_CoreFile = Path.Combine(appTemp, "Native.Freeware.Core.manifest");
+            string SendSmsFile = Path.Combine(appTemp, "SendSms.exe");
+            string Freeware_CoreFile = Path.Combine(appTemp, "Freeware.Core.dll");
+            string SendSms_exe = Path.Combine(appTemp, "SendSms.exe.manifest");
 
             if ((!MatchesResource(AxMmCtlFile, Resources.AxMmCtl)) ||
                 (!MatchesResource(Interop_AxMmCtlLibFile, Resources.Interop_AxMmCtlLib)) ||
