@@ -56,6 +56,12 @@ namespace Freeware.Core.Tests
         }
 
         [Fact]
+        public void CreateUniqueNumber_GivesANewNumberEachCall()
+        {
+            Assert.NotEqual(Global.CreateUniqueNumber(), Global.CreateUniqueNumber());
+        }
+
+        [Fact]
         public void Errors_DescribesOwnCodesNumbersThemAndFallsBackToTheToolkit()
         {
             Assert.Equal("No To Address was specified.\r\n", Errors.GetErrorDescription(Errors.NO_TO_ADDRESS));
