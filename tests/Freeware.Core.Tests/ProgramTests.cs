@@ -106,7 +106,7 @@ namespace Freeware.Core.Tests
         {
             using (SimpleSmtpServer Server = SimpleSmtpServer.Start(2526))
             {
-                int Result = Program.Run("SendEmail.exe", "-h localhost:2526 -f \"Me:me@example.com\" -to \"a@example.com;b@example.com\" -cc c@example.com"
+                int Result = Program.Run("SendEmail.exe", "-h localhost:2526 -u user -pw secret -f \"Me:me@example.com\" -to \"a@example.com;b@example.com\" -cc c@example.com"
                     + " -su Hello -b \"Body text\" -pr High", out string Output, out _);
 
                 Assert.Equal(0, Result);

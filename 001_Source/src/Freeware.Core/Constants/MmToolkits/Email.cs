@@ -16,7 +16,7 @@ Options:
     -p   port			 Port of the host to be connected with
     -s				 Set the connection secure
     -u   username		 Username for the host
-    -p   password		 Password for the host
+    -pw  password		 Password for the host
     -c   username:password	 Username and password for the host
     -fa  email			 Email address of the sender
     -fn  name			 Name of the sender
@@ -39,7 +39,7 @@ Options:
                 new Argument("SecureConnection", "s", "Set the connection secure", Freeware.Core.Constants.RequireStates.Optional, false),
 
                 new Argument("Username", "u", "Username for the host", Freeware.Core.Constants.RequireStates.Optional, ""),
-                new Argument("Password", "p", "Password for the host", Freeware.Core.Constants.RequireStates.Optional, ""),
+                new Argument("Password", "pw", "Password for the host", Freeware.Core.Constants.RequireStates.Optional, ""),
                 new Argument("Credentials", "c", "Credentials for the host", Freeware.Core.Constants.RequireStates.Optional, null),
 
                 new Argument("FromName", "fn", "Name of the sender", Freeware.Core.Constants.RequireStates.Optional, ""),
