@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Freeware.Core.Tests
 {
-    // Sms.AvailableArguments and Email.AvailableArguments are static and walked once only:
+    // Sms.AvailableArguments and Email.AvailableArguments are static and keep the values set:
     // each list is parsed once in this process, and each test checks all that its one call reports.
     public class LibraryTests
     {
@@ -27,6 +27,9 @@ namespace Freeware.Core.Tests
             Assert.Equal("\r\nIncorrect input:\r\n- /P \"\"", General);
             Assert.Equal("", Mandatory);
             Assert.Equal("", Warnings);
+            Assert.True(Sms.AvailableArguments.Contains("Device"));
+            Assert.False(Sms.AvailableArguments.Contains("X"));
+            Assert.Equal(7, Sms.AvailableArguments.Cast<Argument>().Count());
         }
 
         [Fact]

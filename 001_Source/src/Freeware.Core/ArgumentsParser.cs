@@ -141,7 +141,7 @@ namespace Freeware.Core
                 {
                     string Key = GetKey(args[i]);
 
-                    if (Email.AvailableArguments.Contains(Key))
+                    if (!Email.AvailableArguments.Contains(Key))
                     {
                         throw new NotFoundExeption();
                     }
@@ -298,7 +298,7 @@ namespace Freeware.Core
                 {
                     string Key = GetKey(args[i]);
 
-                    if (Sms.AvailableArguments.Contains(Key))
+                    if (!Sms.AvailableArguments.Contains(Key))
                     {
                         throw new NotFoundExeption();
                     }
