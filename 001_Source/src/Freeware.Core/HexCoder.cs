@@ -8,10 +8,9 @@ namespace Freeware.Core
         {
             string strOutput = "";
             char ch;
-            string input = strInput;
-            for (int i = 0; i < input.Length; i++)
+            for (int i = 0; i < strInput.Length; i++)
             {
-                ch = input[i];
+                ch = strInput[i];
                 strOutput += (Convert.ToInt32(ch).ToString("x") + " ");
             }
 
