@@ -21,7 +21,7 @@ namespace Freeware.Core
 
             Device = objGsm.FindFirstDevice();
 
-            while (objGsm.LastError == 0)
+            while (objGsm.LastError == Errors.SUCCESS)
             {
                 Result.Add(Device);
                 Device = objGsm.FindNextDevice();
@@ -29,7 +29,7 @@ namespace Freeware.Core
 
             Port = objGsm.FindFirstPort();
 
-            while (objGsm.LastError == 0)
+            while (objGsm.LastError == Errors.SUCCESS)
             {
                 Result.Add(Port);
                 Port = objGsm.FindNextPort();
