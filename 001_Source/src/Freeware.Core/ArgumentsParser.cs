@@ -166,9 +166,9 @@ namespace Freeware.Core
                             if (Email.AvailableArguments["Username"].Changed || Email.AvailableArguments["Password"].Changed)
                                 throw new AlreadyChangedException("Username and/or Password defined");
 
-                            string[] Username = args[i].Trim('\"').Split(':');
-                            Email.AvailableArguments["Username"].Value = Username[0];
-                            Email.AvailableArguments["Password"].Value = Username[1];
+                            string[] Credentials = args[i].Trim('\"').Split(':');
+                            Email.AvailableArguments["Username"].Value = Credentials[0];
+                            Email.AvailableArguments["Password"].Value = Credentials[1];
                             break;
 
                         case "From":

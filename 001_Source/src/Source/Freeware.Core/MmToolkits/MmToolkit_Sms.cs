@@ -99,11 +99,11 @@ namespace Freeware.Core
 
                 ResultFunction("\r\nSending SMS Message...");
 
-                object ExtraParams = objSmsMessage;
+                object objMessage = objSmsMessage;
 
                 GlobalAddAtom("BradeNor Send SMS; Append Watermark");
 
-                objGsm.SendSms(ref ExtraParams, objSmsConstants.MULTIPART_OK, Sms.nSmsMessageTimout);
+                objGsm.SendSms(ref objMessage, objSmsConstants.MULTIPART_OK, Sms.nSmsMessageTimout);
                 ResultFunction(string.Format("Sending SMS Messsage, result:{0}", Errors.GetErrorDescription(objGsm.LastError)));
                 ResultFunction(string.Empty);
 
