@@ -18,14 +18,14 @@ namespace SendSms.Installer
             string Native_Freeware_CoreFile = Path.Combine(appTemp, "Native.Freeware.Core.manifest");
             string SendSmsFile = Path.Combine(appTemp, "SendSms.exe");
             string Freeware_CoreFile = Path.Combine(appTemp, "Freeware.Core.dll");
-            string SendSms_exe = Path.Combine(appTemp, "SendSms.exe.manifest");
+            string SendSms_exeFile = Path.Combine(appTemp, "SendSms.exe.manifest");
 
             if ((!MatchesResource(AxMmCtlFile, Resources.AxMmCtl)) ||
                 (!MatchesResource(Interop_AxMmCtlLibFile, Resources.Interop_AxMmCtlLib)) ||
                 (!MatchesResource(Native_Freeware_CoreFile, Resources.Native_Freeware_Core)) ||
                  (!MatchesResource(SendSmsFile, Resources.SendSms)) ||
                  (!MatchesResource(Freeware_CoreFile, Resources.Freeware_Core)) ||
-                  (!MatchesResource(SendSms_exe, Resources.SendSms_exe)) || Application.ProductVersion == "0.0.0.0")
+                  (!MatchesResource(SendSms_exeFile, Resources.SendSms_exe)) || Application.ProductVersion == "0.0.0.0")
             {
                 if (Directory.Exists(appTemp))
                 {
@@ -48,7 +48,7 @@ namespace SendSms.Installer
                 SaveFile(Native_Freeware_CoreFile, Resources.Native_Freeware_Core);
                 SaveFile(SendSmsFile, Resources.SendSms);
                 SaveFile(Freeware_CoreFile, Resources.Freeware_Core);
-                SaveFile(SendSms_exe, Resources.SendSms_exe);
+                SaveFile(SendSms_exeFile, Resources.SendSms_exe);
             }
 
             string CommandLine = "";
@@ -59,17 +59,17 @@ namespace SendSms.Installer
                 string[] words = CommandLine.Split(' ');
                 if (words[0].Contains("\"")  && words[0][words[0].Length-1]!='"')
                 {
-                    string ff = words[0];
+                    string ProgramPath = words[0];
 
 
                     for (int u = 1; u < words.Length; u++)
                     {
-                        ff += " " + words[u];
+                        ProgramPath += " " + words[u];
                         if (words[u].Contains("\""))
                             break;
                     }
 
-                    CommandLine = Environment.CommandLine.Replace(ff + " ", "");
+                    CommandLine = Environment.CommandLine.Replace(ProgramPath + " ", "");
                 }
                 else
                     CommandLine = Environment.CommandLine.Replace(words[0] + " ", "");
